@@ -41,6 +41,23 @@ namespace CYDAVIK.SpruceMVC.Unity.Tests
             public GameObject Missing = Untouched;
         }
 
+        private class BaseView : IView
+        {
+            [InjectReference("Panel")]
+            private Transform _panel;
+
+            [InjectReference("Panel")]
+            public GameObject Panel;
+
+            public Transform PrivatePanel => _panel;
+        }
+
+        private class MenuView : BaseView
+        {
+            [InjectReference("Title")]
+            public GameObject Title;
+        }
+
         private class SlotView : IView
         {
             [InjectReference("Slot")]
@@ -62,13 +79,13 @@ namespace CYDAVIK.SpruceMVC.Unity.Tests
             public void OnPreViewInjection(IUnityMvcRequest unitySpruceRequest, IView view,
                 List<MemberToReferenceMap> injectReferences)
             {
-                Calls.Add($"pre {((SlotView)view).Slot?.name} {Names(injectReferences)}");
+                Calls.Add($"pre {(view as SlotView)?.Slot?.name} {Names(injectReferences)}");
             }
 
             public void OnPostViewInjection(IUnityMvcRequest unitySpruceRequest, IView view,
                 List<MemberToReferenceMap> injectReferences)
             {
-                Calls.Add($"post {((SlotView)view).Slot?.name} {Names(injectReferences)}");
+                Calls.Add($"post {(view as SlotView)?.Slot?.name} {Names(injectReferences)}");
             }
 
             private static string Names(List<MemberToReferenceMap> injectReferences)
@@ -117,6 +134,24 @@ namespace CYDAVIK.SpruceMVC.Unity.Tests
             Assert.Null(empty.Root);
             Assert.Null(empty.RootTransform);
             Assert.Null(empty.LifeCycle);
+        }
+
+        [Fact]
+        public void InjectFillsBaseViewMembersOnce()
+        {
+            var root = new GameObject("Root");
+            var panel = Child(root, "Panel");
+            var title = Child(root, "Title");
+            var injector = new UnityViewInjector();
+            var middleware = new Middleware();
+            injector.RegisterMiddleware(middleware);
+
+            var view = Inject<MenuView>(injector, root);
+
+            Assert.Same(panel.transform, view.PrivatePanel);
+            Assert.Same(panel, view.Panel);
+            Assert.Same(title, view.Title);
+            Assert.Equal("post  Title,_panel,Panel", middleware.Calls[1]);
         }
 
         [Fact]

@@ -293,11 +293,12 @@ namespace CYDAVIK.SpruceMVC.Unity.Core
             var links = new List<MemberToReferenceMap>();
 
             // Non-public members of a base type are not returned from the derived type, which is
-            // why base types are walked separately.
+            // why base types are walked separately, each pass listing only its own type's members.
             var members =
                 type.GetMembers(System.Reflection.BindingFlags.Instance
                                 | System.Reflection.BindingFlags.Public
-                                | System.Reflection.BindingFlags.NonPublic);
+                                | System.Reflection.BindingFlags.NonPublic
+                                | System.Reflection.BindingFlags.DeclaredOnly);
             foreach (var info in members)
             {
                 // Only the first InjectReference on a member is used.
@@ -309,10 +310,8 @@ namespace CYDAVIK.SpruceMVC.Unity.Core
             }
 
             // retrieve collection for all inherited classes as well
-            if (type.BaseType != null && IsRootObject(type.BaseType) == false)
+            if (type.BaseType != null && IsRootObject(type.BaseType))
             {
-                // Inherited public members can be returned both here and in the base pass, so such
-                // a member may be injected twice.
                 links.AddRange(CollectMemberInjectLinks(type.BaseType));
             }
 
