@@ -17,6 +17,10 @@ namespace CYDAVIK.SpruceMVC.Unity.Tests
         {
         }
 
+        private class CustomLifeCycle : UnityLifeCycleComponent
+        {
+        }
+
         private class SceneView : IView
         {
             [InjectReference]
@@ -36,6 +40,9 @@ namespace CYDAVIK.SpruceMVC.Unity.Tests
 
             [InjectReference("A")]
             public IUnityLifeCycleComponent LifeCycle;
+
+            [InjectReference("A/B")]
+            public CustomLifeCycle CustomLifeCycle;
 
             [InjectReference("A/Missing")]
             public GameObject Missing = Untouched;
@@ -118,6 +125,7 @@ namespace CYDAVIK.SpruceMVC.Unity.Tests
             var a = Child(root, "A");
             var b = Child(a, "B");
             var marker = b.AddComponent<Marker>();
+            var customLifeCycle = b.AddComponent<CustomLifeCycle>();
 
             var view = Inject<SceneView>(new UnityViewInjector(), root);
 
@@ -128,6 +136,7 @@ namespace CYDAVIK.SpruceMVC.Unity.Tests
             Assert.Null(view.NoMarker);
             Assert.Same(a.GetComponent(typeof(UnityLifeCycleComponent)), view.LifeCycle);
             Assert.NotNull(view.LifeCycle);
+            Assert.Same(customLifeCycle, view.CustomLifeCycle);
             Assert.Same(Untouched, view.Missing);
 
             var empty = Inject<SceneView>(new UnityViewInjector(), null);

@@ -209,9 +209,11 @@ namespace CYDAVIK.SpruceMVC.Unity.Core
             {
                 return target.transform;
             }
-            // Checked before GetComponent, so any member whose type this interface can be assigned
-            // to gets a new lifecycle component.
-            if (typeof(IUnityLifeCycleComponent).IsAssignableFrom(elementType))
+            // Checked before GetComponent, so a member typed as the lifecycle interface or as
+            // UnityLifeCycleComponent gets a new lifecycle component; another class that
+            // implements the interface is fetched with GetComponent below.
+            if (typeof(IUnityLifeCycleComponent).IsAssignableFrom(elementType)
+                && elementType.IsAssignableFrom(typeof(UnityLifeCycleComponent)))
             {
                 return GetUnityLifeCycleComponent(target);
             }
