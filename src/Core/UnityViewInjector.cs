@@ -272,12 +272,11 @@ namespace CYDAVIK.SpruceMVC.Unity.Core
         }
 
         /// <summary>
-        ///     Determines if the object should not be considered
+        ///     Determines if the type is not one of the root objects (the Unity base classes and object),
+        ///     so that its members should be considered
         /// </summary>
-        private bool IsRootObject(Type declaringType)
+        private bool IsNotRootObject(Type declaringType)
         {
-            // Despite its name, this returns true for user types and false for Unity base classes
-            // and object, where recursion stops.
             return declaringType != typeof(MonoBehaviour)
                    && declaringType != typeof(Behaviour)
                    && declaringType != typeof(Component)
@@ -312,7 +311,7 @@ namespace CYDAVIK.SpruceMVC.Unity.Core
             }
 
             // retrieve collection for all inherited classes as well
-            if (type.BaseType != null && IsRootObject(type.BaseType))
+            if (type.BaseType != null && IsNotRootObject(type.BaseType))
             {
                 links.AddRange(CollectMemberInjectLinks(type.BaseType));
             }
