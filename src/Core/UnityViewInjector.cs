@@ -303,10 +303,10 @@ namespace CYDAVIK.SpruceMVC.Unity.Core
             foreach (var info in members)
             {
                 // Only the first InjectReference on a member is used.
-                var attribute = info.GetCustomAttributes(typeof(InjectReference), true) as InjectReference[];
-                if (attribute != null && attribute.Length > 0)
+                var attributes = info.GetCustomAttributes(typeof(InjectReference), true) as InjectReference[];
+                if (attributes != null && attributes.Length > 0)
                 {
-                    links.Add(new MemberToReferenceMap(info, attribute[0]));
+                    links.Add(new MemberToReferenceMap(info, attributes[0]));
                 }
             }
 
