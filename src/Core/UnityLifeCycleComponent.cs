@@ -1,5 +1,3 @@
-#pragma warning disable 169
-
 namespace CYDAVIK.SpruceMVC.Unity.Core
 {
     using System;
