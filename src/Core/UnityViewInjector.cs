@@ -210,8 +210,7 @@ namespace CYDAVIK.SpruceMVC.Unity.Core
             // Checked before GetComponent, so a member typed as the lifecycle interface or as
             // UnityLifeCycleComponent gets a new lifecycle component; another class that
             // implements the interface is fetched with GetComponent below.
-            if (typeof(IUnityLifeCycleComponent).IsAssignableFrom(elementType)
-                && elementType.IsAssignableFrom(typeof(UnityLifeCycleComponent)))
+            if (elementType == typeof(IUnityLifeCycleComponent) || elementType == typeof(UnityLifeCycleComponent))
             {
                 return GetUnityLifeCycleComponent(target);
             }
